@@ -48,8 +48,7 @@ public class PlayerSelectionManger : MonoBehaviour
         
         playerNum = any;
         print(any + "asujdhaishdi");
-        // Only entries 0 and 1 are visited, so playerInfo needs at least two elements.
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < playerInfo.Length; i++)
         {
             if (i == any)
             {
