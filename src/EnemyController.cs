@@ -42,6 +42,12 @@ public class EnemyController : MonoBehaviour
         if (patrol)
         {
             agent.speed = 2f;
+            // Once the agent has stopped, the patrol switches to the other point before it is
+            // sent on, so the new point is the one set this frame.
+            if (agent.velocity.magnitude <= 0)
+            {
+                firstpatrol = !firstpatrol;
+            }
             if (firstpatrol)
             {
 
@@ -53,11 +59,6 @@ public class EnemyController : MonoBehaviour
 
                 agent.SetDestination(targetsPatrol[1].position);
 
-            }
-            // Once the agent has stopped, the patrol switches to the other point.
-            if (agent.velocity.magnitude <= 0)
-            {
-                firstpatrol = !firstpatrol;
             }
 
 
