@@ -17,6 +17,7 @@ public abstract class GameTest
         Console.SetOut(output);
         foreach (var key in new[] { "Score", "unlockNum", "unlockPlayerNum", "RopeCount" }) PlayerPrefs.SetInt(key, 0);
         (LevelController.next, menuMangaer.LevelNum, PlayerSelectionManger.playerNum, PlayerHealht.damagePlayer) = (false, 0, 0, false);
+        Time.timeScale = 1;
     }
 
     /// <summary>What was printed since the last call.</summary>
