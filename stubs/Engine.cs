@@ -64,7 +64,7 @@ namespace UnityEngine
             foreach (var name in Time.timeScale > 0 ? new[] { "FixedUpdate", "Update" } : new[] { "Update" })
                 foreach (var b in behaviours)
                     if (Runs(b) && b.started) Send(b, name);
-            foreach (var c in Active.ToList().SelectMany(g => g.components).ToList())
+            foreach (var c in Active.SelectMany(g => g.components).ToList())
                 if (c is not Behaviour { enabled: false }) c.Tick(Time.deltaTime);
 
             foreach (var r in routines.ToList())
