@@ -326,7 +326,7 @@ BikeOutButton, bikePlayer;
         GameObject.Find("Bike").GetComponent<Rigidbody>().isKinematic = false;
         // Makes the rider mesh on the bike visible. BikeOut hides it again.
         GameObject.Find("humantorch_2099").GetComponent<SkinnedMeshRenderer>().enabled = true;
-        Hand.SetActive(true);
+        Hand.SetActive(false);
     }
 
     /// <summary>
