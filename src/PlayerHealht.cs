@@ -55,7 +55,7 @@ public class PlayerHealht : MonoBehaviour
     void Update()
     {
 
-        if (damagePlayer)
+        if (damagePlayer && playerHealth > 0)
         {
             // One point per hit against a maximum of 10, so a full bar takes ten hits.
             playerHealth = playerHealth - 1;
@@ -73,6 +73,11 @@ public class PlayerHealht : MonoBehaviour
                 Invoke("OverPanel", 4f);
                 damagePlayer = false;
             }
+        }
+        else
+        {
+            // A hit on a dead player is dropped, so health stays at 0 and game over is scheduled once.
+            damagePlayer = false;
         }
         
 
