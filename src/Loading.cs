@@ -12,7 +12,7 @@ public class Loading : MonoBehaviour
     void Start()
     {
         Monotization.LoadAds();
-        progressText.text = (Mathf.RoundToInt(0)) + "%";
+        progressText.text = "0%";
         StartCoroutine(Delay());
         
     }
@@ -23,7 +23,7 @@ public class Loading : MonoBehaviour
         {
             yield return new WaitForSeconds(1);
             slider.fillAmount += .17f;
-            progressText.text = (Mathf.RoundToInt(slider.fillAmount * 100)) + "%";
+            progressText.text = Mathf.RoundToInt(slider.fillAmount * 100) + "%";
         }
         // Scene 3 is loaded after the timed steps.
         LoadLevel(3);
@@ -40,10 +40,10 @@ public class Loading : MonoBehaviour
         while (!operation.isDone)
         {
             // Maps load progress 0..1 onto 50..100%, continuing from the timed part.
-            float progress = (0.5f) + operation.progress * (0.5f);
+            float progress = 0.5f + operation.progress * 0.5f;
             print(operation.progress);
             slider.fillAmount =  progress;
-            progressText.text = (Mathf.RoundToInt(progress * 100)) + "%";
+            progressText.text = Mathf.RoundToInt(progress * 100) + "%";
             yield return null;
         }
     }

@@ -14,7 +14,7 @@ public class Loading1 : MonoBehaviour
         // RopeCount is reset to 10 each time this screen starts.
         PlayerPrefs.SetInt("RopeCount" , 10);
         Monotization.LoadAds();
-        progressText.text = (Mathf.RoundToInt(0)) + "%";
+        progressText.text = "0%";
         StartCoroutine(Delay());
 
     }
@@ -25,7 +25,7 @@ public class Loading1 : MonoBehaviour
         {
             yield return new WaitForSeconds(1);
             slider.fillAmount += .17f;
-            progressText.text = (Mathf.RoundToInt(slider.fillAmount * 100)) + "%";
+            progressText.text = Mathf.RoundToInt(slider.fillAmount * 100) + "%";
         }
         LoadLevel(1);
     }
@@ -41,10 +41,10 @@ public class Loading1 : MonoBehaviour
         while (!operation.isDone)
         {
             // Maps load progress 0..1 onto 50..100% of the bar.
-            float progress = (0.5f) + operation.progress * (0.5f);
+            float progress = 0.5f + operation.progress * 0.5f;
             print(operation.progress);
             slider.fillAmount = progress;
-            progressText.text = (Mathf.RoundToInt(progress * 100)) + "%";
+            progressText.text = Mathf.RoundToInt(progress * 100) + "%";
             yield return null;
         }
     }
