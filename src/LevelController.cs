@@ -34,7 +34,7 @@ public class LevelController : MonoBehaviour
         // without this reset.
         Time.timeScale = 1;
         PlayerActive(PlayerSelectionManger.playerNum);
-        LevelControllers();
+        LevelActive();
         
         audi = GetComponent<AudioSource>();
         Monotization.LoadAds();
@@ -68,9 +68,9 @@ public class LevelController : MonoBehaviour
         CoinsGet.text = PlayerPrefs.GetInt("Score").ToString();
         // The level ends when no object tagged "Target" is left; this is searched again every
         // frame.
-        int Ts = (GameObject.FindGameObjectsWithTag("Target").Length);
-        totalEnimes.text = Ts.ToString();
-        if (Ts == 0)
+        int targetsLeft = GameObject.FindGameObjectsWithTag("Target").Length;
+        totalEnimes.text = targetsLeft.ToString();
+        if (targetsLeft == 0)
         {
            
             
@@ -113,7 +113,7 @@ public class LevelController : MonoBehaviour
         successPanel.SetActive(true);
     }
    
-    void LevelControllers()
+    void LevelActive()
     {
       
             // levelObjective must be at least as long as levels; only the entry at LevelNum is
