@@ -10,7 +10,7 @@ public class LevelManager : MonoBehaviour
     public Transform player;
     void Start()
     {
-        players[PlayerSelectionManger.playerNum].transform.position = target.transform.position ;  
+        players[PlayerSelectionManger.playerNum].position = target.position ;  
     }
 
     // Update is called once per frame
