@@ -42,18 +42,18 @@ public class PlayerSelectionManger : MonoBehaviour
         }
 
     }
-    public void PlayerSelection(int any)
+    public void PlayerSelection(int num)
     {
         audi.PlayOneShot(selectPlayer, 1f);
         
-        playerNum = any;
-        print(any + "asujdhaishdi");
+        playerNum = num;
+        print(num + "asujdhaishdi");
         for (int i = 0; i < playerInfo.Length; i++)
         {
-            if (i == any)
+            if (i == num)
             {
                 
-                playerInfo[any].SetActive(true);
+                playerInfo[num].SetActive(true);
             }
             else
             {

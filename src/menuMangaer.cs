@@ -140,11 +140,11 @@ public class menuMangaer : MonoBehaviour
         audi.PlayOneShot(selects, 1f);
         rateUSPanel.SetActive(false);
     }
-    public void LevelSelection(int any)
+    public void LevelSelection(int num)
     {
         audi.PlayOneShot(selects, 1f);
         // Only records the choice; PlayButton loads scene 2.
-        LevelNum = any;
+        LevelNum = num;
     }
     public void PlayButton()
     {
