@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
 
-/// <summary>J10-J15, J20: level start, completion, level buttons, enemies, player health, gizmos.</summary>
+/// <summary>Level start, completion, level buttons, enemies, player health, gizmos.</summary>
 public class LevelTests : GameTest
 {
     static Animator Anim(string name) => Obj(name).GetComponent<Animator>();

@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1-J9: splash, main menu, character choice and purchase, level choice, loading screens.</summary>
+/// <summary>Splash, main menu, character choice and purchase, level choice, loading screens.</summary>
 public class MenuTests : GameTest
 {
     [Fact]

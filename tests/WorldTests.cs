@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J16-J19: coins, the bike, cars 1 to 19, Escape to the main menu.</summary>
+/// <summary>Coins, the bike, cars 1 to 19, Escape to the main menu.</summary>
 public class WorldTests : GameTest
 {
     static GameObject Player => Obj("Character0").GetComponent<myScript>().Player;
